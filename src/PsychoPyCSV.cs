@@ -38,10 +38,12 @@ namespace PsychoPyCSVParser
 
         public bool loadCSV(string n)
         {
-            // Cleared first, so an earlier analysis is not saved against a file that is being
-            // replaced.
+            // Cleared first, so an earlier analysis, its rows and its header are not mixed with a
+            // file that is being replaced.
             this.analyzed = false;
             this.loaded = false;
+            this.rawTexts.Clear();
+            this.key2index.Clear();
             // 存在チェック
             if (File.Exists(n))
             {
