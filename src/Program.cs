@@ -23,16 +23,28 @@ namespace PsychoPyCSVParser
                     String xml = Path.GetDirectoryName(Application.ExecutablePath) + "\\settings.xml";
                     if (File.Exists(xml))
                     {
-                        FileStream fs = new System.IO.FileStream(xml,
-                            System.IO.FileMode.Open);
-                        System.Xml.Serialization.XmlSerializer serializer =
-                            new System.Xml.Serialization.XmlSerializer(typeof(PPCSVPSetting));
-                        pps = (PPCSVPSetting)serializer.Deserialize(fs);
-                        fs.Close();
+                        using (FileStream fs = new System.IO.FileStream(xml,
+                            System.IO.FileMode.Open))
+                        {
+                            System.Xml.Serialization.XmlSerializer serializer =
+                                new System.Xml.Serialization.XmlSerializer(typeof(PPCSVPSetting));
+                            pps = (PPCSVPSetting)serializer.Deserialize(fs);
+                        }
                     }
 
                    
-                    PsychoPyCSV psy = new PsychoPyCSV(args[i]);
+                    // A file that is missing or has no header or rows is skipped, so the rest are
+                    // still analyzed.
+                    PsychoPyCSV psy;
+                    try
+                    {
+                        psy = new PsychoPyCSV(args[i]);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.Error.WriteLine(args[i] + ": " + e.Message);
+                        continue;
+                    }
 
 
                     bool isCorr = false;

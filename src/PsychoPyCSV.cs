@@ -47,35 +47,37 @@ namespace PsychoPyCSVParser
             // 存在チェック
             if (File.Exists(n))
             {
-        		TextFieldParser parser = new TextFieldParser(
+        		using (TextFieldParser parser = new TextFieldParser(
 					n,
-					Encoding.GetEncoding("utf-8"));
-				parser.TextFieldType = FieldType.Delimited;
-				parser.SetDelimiters(new string[]{","});
-				parser.TrimWhiteSpace = false;
+					Encoding.GetEncoding("utf-8")))
+        		{
+					parser.TextFieldType = FieldType.Delimited;
+					parser.SetDelimiters(new string[]{","});
+					parser.TrimWhiteSpace = false;
 
-                // 最初に各行のFieldが0でないことの確認
-                if (parser.EndOfData)
-                {
-                    throw new Exception("ファイルのヘッダ行が存在しません");
-                }
-                string[] keys = parser.ReadFields();
-                // If a header name appears twice, the later column's index wins.
-                for (int i = 0; i < keys.Length; i++)
-                {
-                    this.key2index[keys[i]] = i;
-                }
+                    // 最初に各行のFieldが0でないことの確認
+                    if (parser.EndOfData)
+                    {
+                        throw new Exception("ファイルのヘッダ行が存在しません");
+                    }
+                    string[] keys = parser.ReadFields();
+                    // If a header name appears twice, the later column's index wins.
+                    for (int i = 0; i < keys.Length; i++)
+                    {
+                        this.key2index[keys[i]] = i;
+                    }
             
-				// 各行のFieldが0でないことの確認
-				if(parser.EndOfData){
-					// A header with no data rows is rejected here, so analysis always has at least
-					// one row.
-					throw new Exception("ファイルの中身が存在しません");
-				}
-				// list に 分割フィールドを入れる。
-				while(!parser.EndOfData ){
-					this.rawTexts.Add(parser.ReadFields());
-				}
+					// 各行のFieldが0でないことの確認
+					if(parser.EndOfData){
+						// A header with no data rows is rejected here, so analysis always has at least
+						// one row.
+						throw new Exception("ファイルの中身が存在しません");
+					}
+					// list に 分割フィールドを入れる。
+					while(!parser.EndOfData ){
+						this.rawTexts.Add(parser.ReadFields());
+					}
+        		}
 
                 this.loaded = true;
             }
@@ -318,8 +320,8 @@ namespace PsychoPyCSVParser
             }
 
             // Each pass writes one row made of the next value from every column. The loop stops
-            // after a row where every value came back empty, so that all-empty row is still
-            // written.
+            // after a row where every column had run out, so that all-empty row is still written.
+            // An empty cell in the middle of a column does not stop it.
             bool loopContinue = true;
             while (loopContinue)
             {
@@ -332,7 +334,7 @@ namespace PsychoPyCSVParser
                         string val = this.conditions[key].getNext(k);
 
                         data += val + ",";
-                        loopContinue2.Add(val != "");
+                        loopContinue2.Add(val != null);
                     }
                 }
 

@@ -57,14 +57,15 @@ namespace PsychoPyCSVParser
         }
 
         /// <summary>
-        /// k's values one per call, then "" once all have been given.
+        /// k's values one per call, then null once all have been given, so an empty cell is
+        /// told apart from the end.
         /// </summary>
         public string getNext(string k)
         {
             int i = this.nextIndex[k];
             if (i >= this.values[k].Count)
             {
-                return "";
+                return null;
             }
             this.nextIndex[k] = i + 1;
             return this.values[k][i];

@@ -37,7 +37,8 @@ public class BatchTests
     [Fact]
     public void BatchDetectsColumnsAndWritesEachInput()
     {
-        string dir = run(header + "0,赤,x,1,0.5,9\n1,青,x,0,0.25,9\n", header + "0,緑,x,1,2,9\n", "condition,resp.rt\nA,1\n");
+        // A header-only input is skipped, and the inputs after it are still written.
+        string dir = run(header + "0,赤,x,1,0.5,9\n1,青,x,0,0.25,9\n", header, header + "0,緑,x,1,2,9\n", "condition,resp.rt\nA,1\n");
         Assert.Equal(new[]
         {
             "key,赤.correct.key_resp.rt,赤.wrong.key_resp.rt,青.correct.key_resp.rt,青.wrong.key_resp.rt,",
@@ -47,8 +48,9 @@ public class BatchTests
             ",,,,,",
             ",",
         }, output(dir, 0));
-        Assert.Equal("key,緑.correct.key_resp.rt,緑.wrong.key_resp.rt,", output(dir, 1)[0]);
-        Assert.False(File.Exists(Path.Combine(dir, "analyzed_2.csv")));
+        Assert.Equal("key,緑.correct.key_resp.rt,緑.wrong.key_resp.rt,", output(dir, 2)[0]);
+        Assert.False(File.Exists(Path.Combine(dir, "analyzed_1.csv")));
+        Assert.False(File.Exists(Path.Combine(dir, "analyzed_3.csv")));
     }
 
     [Fact]

@@ -50,7 +50,7 @@ public class PsychoPyCSVTests
         try
         {
             PsychoPyCSV psy = new PsychoPyCSV(write("p.csv",
-                "condition,k.corr,k.rt\nA,1,0.5\nA,1,0.75\nA,0,none\nB,1,1.25\n,1,9\nA,,9\n"));
+                "condition,k.corr,k.rt\nA,1,0.5\nA,1,\nA,1,0.75\nA,0,none\nB,1,1.25\n,1,9\nA,,9\n"));
             Assert.True(psy.analysis(new PPCSVPSetting { condition = "condition", corr = "k.corr", rt = new[] { "k.rt" } }));
             string raw = Path.Combine(Path.GetDirectoryName(psy.getFileName()), "raw.csv");
             string avg = Path.Combine(Path.GetDirectoryName(psy.getFileName()), "avg.csv");
@@ -62,6 +62,7 @@ public class PsychoPyCSVTests
                 "average,0.625,,1.25,,",
                 "data list",
                 ",0.5,none,1.25,,",
+                ",,,,,",
                 ",0.75,,,,",
                 ",,,,,",
                 ",",
