@@ -325,7 +325,7 @@ namespace PsychoPyCSVParser
             bool loopContinue = true;
             while (loopContinue)
             {
-                List<bool> loopContinue2 = new List<bool>();
+                List<bool> gaveValues = new List<bool>();
 
                 foreach (string key in ks)
                 {
@@ -334,7 +334,7 @@ namespace PsychoPyCSVParser
                         string val = this.conditions[key].getNext(k);
 
                         data += val + ",";
-                        loopContinue2.Add(val != null);
+                        gaveValues.Add(val != null);
                     }
                 }
 
@@ -344,11 +344,11 @@ namespace PsychoPyCSVParser
                 data += "\r\n,";
                 loopContinue = false;
                 // どれかがひとつでもtrueなら。
-                foreach (bool boo in loopContinue2)
+                foreach (bool gaveValue in gaveValues)
                 {
-                    if (boo)
+                    if (gaveValue)
                     {
-                        loopContinue = boo;
+                        loopContinue = gaveValue;
                     }
                 }
 
