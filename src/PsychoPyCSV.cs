@@ -240,13 +240,13 @@ namespace PsychoPyCSVParser
             {
                 foreach (string key in keys)
                 {
-                    string key2 = block + "." + key;
-                    if (!this.conditions.ContainsKey(key2))
+                    string groupKey = block + "." + key;
+                    if (!this.conditions.ContainsKey(groupKey))
                     {
-                        this.conditions.Add(key2, new PsychoPyCondition(key2));
+                        this.conditions.Add(groupKey, new PsychoPyCondition(groupKey));
                         foreach (string var in vars)
                         {
-                            this.conditions[key2].add(var, "");
+                            this.conditions[groupKey].add(var, "");
                         }
                     }
 
